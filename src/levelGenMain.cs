@@ -1,0 +1,217 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+[System.Serializable]
+public class levelGenMain : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        // Level 25 always plays in the nightmare scene; the name check stops this scene from
+        // reloading itself forever.
+        if (PlayerPrefs.GetInt("currentLevel") == 25)
+        {
+            if (Application.loadedLevelName != "nightmare")
+                Application.LoadLevel("nightmare");
+        }
+        // Levels that are multiples of five up to 30 are crystal levels; the value 5 is tested
+        // twice, which changes nothing.
+        if ((PlayerPrefs.GetInt("currentLevel") != 5 && PlayerPrefs.GetInt("currentLevel") != 5 && PlayerPrefs.GetInt("currentLevel") != 10 && PlayerPrefs.GetInt("currentLevel") != 15 && PlayerPrefs.GetInt("currentLevel") != 20 && PlayerPrefs.GetInt("currentLevel") != 25 && PlayerPrefs.GetInt("currentLevel") != 30))
+        {
+            isCrystalLevel = false;
+        }
+        else
+        {
+            isCrystalLevel = true;
+        }
+        myCurrentLevel = PlayerPrefs.GetInt("currentLevel");
+        if ((!isCrystalLevel))
+        {
+            // A normal level of number n gets 5 + n buildings, e.g. level 7 builds 12; crystal
+            // levels always build 75.
+            iterations = 5 + myCurrentLevel;
+        }
+        else
+        {
+            iterations = 75;
+        }
+        // Integer division: level 12 gives 18 - 2 = 16, and crystal levels subtract 2 more. A
+        // randomizer roll above this spawns a hazard, so lower thresholds mean more hazards.
+        hazardThreshold = 18 - (myCurrentLevel / 5);
+        if ((isCrystalLevel))
+            hazardThreshold -= 2;
+        // A non-zero value set in the inspector is kept; otherwise spacing grows by 0.1 seconds
+        // per level, e.g. level 4 gives 2.4, capped at 3.
+        if (buildingDistance == 0)
+        {
+            buildingDistance = 2f + (myCurrentLevel / 10f);
+            if (buildingDistance > 3)
+                buildingDistance = 3;
+        }
+        Object.Instantiate(startBuilding, transform.position, transform.rotation);
+    }
+
+    public virtual void Update()
+    {
+        randomizerCounter += Time.deltaTime;
+        // Every randomizerCounterLimit seconds one roll decides what extra objects spawn at the
+        // generator's current spot.
+        if (randomizerCounter >= randomizerCounterLimit)
+        {
+            theRandomizer();
+            randomizerCounter = 0;
+        }
+        buildCounter += Time.deltaTime;
+        // The generator moves 20 units per second along its forward axis; buildingDistance is time
+        // between buildings, so spacing is about 20 times that.
+        transform.Translate(Time.deltaTime * (transform.forward * (((float) 20))));
+        // The end piece is placed one spacing after the last building and the generator then
+        // destroys itself.
+        if (iterations <= 0 && !isDone && buildCounter >= buildingDistance)
+        {
+            endMe();
+            isDone = true;
+        }
+        if (buildCounter >= buildingDistance && iterations > 0)
+        {
+            Object.Instantiate(allBuildings[Random.Range(0, allBuildings.Length)], transform.position, transform.rotation);
+            // Each building turns the path by up to 20 degrees left or almost 20 right, since the
+            // int upper bound is excluded.
+            float a = transform.eulerAngles.y + Random.Range(- 20, 20);
+            Vector3 c = transform.eulerAngles;
+            float d = (c.y = a);
+            Vector3 e = (transform.eulerAngles = c);
+            iterations--;
+            buildCounter = 0;
+        }
+    }
+
+    public virtual void theRandomizer()
+    {
+        // Roll 0 to 19: 0-3 power-up, 4-6 crystal on crystal levels, 6 and up scenic pair, 16 and
+        // up poster, above hazardThreshold a hazard. Several can fire on one roll, e.g. 6 gives a
+        // crystal and scenery.
+        randomizer = Random.Range(0, 20);
+        if (randomizer <= 3 && randomizer > -1)
+            Object.Instantiate(powerUp[Random.Range(0, powerUp.Length)], powerUpSpawn.transform.position, powerUpSpawn.transform.rotation);
+        if (randomizer <= 6 && randomizer > 3 && isCrystalLevel)
+        {
+            Object.Instantiate(crystalObject, powerUpSpawn.transform.position, powerUpSpawn.transform.rotation);
+        }
+        if (randomizer > 5)
+        {
+            GameObject firstScenic = (GameObject)Object.Instantiate(scenicBuilding, buildingPlacer1.transform.position, buildingPlacer1.transform.rotation);
+            // One factor scales all three axes so the scenic building keeps its proportions,
+            // between half and double size.
+            float a = Random.Range(.5f, 2f);
+            float b = (firstScenic.transform.localScale.x * a);
+            Vector3 c = firstScenic.transform.localScale;
+            float d = (c.x = b);
+            Vector3 e = (firstScenic.transform.localScale = c);
+            float f = (firstScenic.transform.localScale.y * a);
+            Vector3 g = firstScenic.transform.localScale;
+            float h = (g.y = f);
+            Vector3 i = (firstScenic.transform.localScale = g);
+            float j = (firstScenic.transform.localScale.z * a);
+            Vector3 k = firstScenic.transform.localScale;
+            float l = (k.z = j);
+            Vector3 m = (firstScenic.transform.localScale = k);
+            GameObject secondScenic = (GameObject)Object.Instantiate(scenicBuilding, buildingPlacer2.transform.position, buildingPlacer2.transform.rotation);
+            float n = Random.Range(.5f, 2f);
+            float o = (secondScenic.transform.localScale.x * n);
+            Vector3 p = secondScenic.transform.localScale;
+            float q = (p.x = o);
+            Vector3 r = (secondScenic.transform.localScale = p);
+            float s = (secondScenic.transform.localScale.y * n);
+            Vector3 t = secondScenic.transform.localScale;
+            float u = (t.y = s);
+            Vector3 v = (secondScenic.transform.localScale = t);
+            float w = (secondScenic.transform.localScale.z * n);
+            Vector3 x = secondScenic.transform.localScale;
+            float y = (x.z = w);
+            Vector3 z = (secondScenic.transform.localScale = x);
+        }
+        if (randomizer > 15 && (bool)bigPoster)
+        {
+            GameObject poster = (GameObject)Object.Instantiate(bigPoster, transform.position, transform.rotation);
+            int a = 0;
+            Vector3 b = poster.transform.eulerAngles;
+            float c = (b.x = a);
+            Vector3 d = (poster.transform.eulerAngles = b);
+            // Pitch is zeroed and the local roll randomised so posters lie flat at any angle.
+            float e = Random.Range(0f, 360f);
+            Vector3 f = poster.transform.localEulerAngles;
+            float g = (f.z = e);
+            Vector3 h = (poster.transform.localEulerAngles = f);
+        }
+        if (randomizer > hazardThreshold)
+        {
+            int a = Random.Range(0, hazards.Length);
+            Object.Instantiate(hazards[a], transform.position, hazards[a].transform.rotation);
+        }
+        // A dragon spawner needs roll 10 and then 91 to 99 of 100, about 9 in 2000 per roll.
+        if (randomizer == 10)
+        {
+            int a = Random.Range(0, 100);
+            if (a > 90 && (bool)dragonSpawnObject)
+            {
+                Object.Instantiate(dragonSpawnObject, powerUpSpawn.transform.position, powerUpSpawn.transform.rotation);
+            }
+        }
+    }
+
+    public virtual void endMe()
+    {
+        Object.Instantiate(endBuilding, transform.position, transform.rotation);
+        Object.Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// Builds the whole street at once along local x, rolling around z, rather than over time as
+    /// Update does.
+    /// </summary>
+    public virtual void buildMyCityScape()
+    {
+        Object.Instantiate(startBuilding, transform.position, transform.rotation);
+        int i = 0;
+        while (i < iterations)
+        {
+            float a = transform.localPosition.x + buildingDistance;
+            Vector3 b = transform.localPosition;
+            float u = (b.x = a);
+            Vector3 v = (transform.localPosition = b);
+            Object.Instantiate(allBuildings[Random.Range(0, allBuildings.Length)], transform.position, transform.rotation);
+            float c = transform.localEulerAngles.z + Random.Range(- 20, 20);
+            Vector3 d = transform.localEulerAngles;
+            float w = (d.z = c);
+            Vector3 x = (transform.localEulerAngles = d);
+            i++;
+        }
+        float e = transform.localPosition.x + buildingDistance;
+        Vector3 f = transform.localPosition;
+        float k = (f.x = e);
+        Vector3 l = (transform.localPosition = f);
+        Object.Instantiate(endBuilding, transform.position, transform.rotation);
+    }
+
+    public int iterations = 0;
+    public float buildingDistance;
+    public GameObject startBuilding;
+    public GameObject endBuilding;
+    public GameObject[] allBuildings;
+    public GameObject[] hazards;
+    public float buildCounter = 0;
+    public bool isDone = false;
+    public Transform buildingPlacer1;
+    public Transform buildingPlacer2;
+    public GameObject bigPoster;
+    public GameObject scenicBuilding;
+    public int randomizer = 0;
+    public float randomizerCounter = 0;
+    public float randomizerCounterLimit;
+    public GameObject[] powerUp;
+    public Transform powerUpSpawn;
+    public int myCurrentLevel;
+    public float hazardThreshold;
+    public bool isCrystalLevel;
+    public GameObject crystalObject;
+    public GameObject dragonSpawnObject;
+}
