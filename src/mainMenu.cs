@@ -60,6 +60,16 @@ public class mainMenu : MonoBehaviour
         "#CYBERPUNKJAM 2014           Current Level: "+PlayerPrefs.GetInt("currentLevel")+"\n by Sam Rivera, Northwind Studio",
         textStyle
         );
+        GUI.Box(
+        new Rect(
+        Screen.width/2-200,
+        Screen.height/2-100,
+        400,
+        75
+        ),
+        highScoreText,
+        textStyle
+        );
         if(GUI.Button(
         new Rect(
         Screen.width/2-500,
