@@ -32,11 +32,16 @@ public class playerSOunds : MonoBehaviour
         }
         if(Input.GetAxis("Jump")!=0&&myCharController.isGrounded)
         {
-        // hasJumped is set once and never cleared, so this fires only on the first grounded jump.
+        // hasJumped holds until Jump is released, so each grounded jump sounds once.
         if(hasJumped==false)
         {
         hasJumped=true;
+        AudioSource.PlayClipAtPoint(jumpSound,this.transform.position,1f);
         }
+        }
+        if(Input.GetAxis("Jump")==0)
+        {
+        hasJumped=false;
         }
     }
 }
