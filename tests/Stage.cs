@@ -32,12 +32,39 @@ public abstract class Stage
         return loaded;
     }
 
-    protected static string Drawn => string.Join("|", Host.drawn.Select(d => d.text));
+    protected static string[] Drawn => Host.drawn.Select(d => d.text).ToArray();
+
+    protected static int Level => PlayerPrefs.GetInt("currentLevel");
+
+    // Clicks the middle of a button that the last frame drew.
+    protected static void Click(string button)
+    {
+        var rect = Host.drawn.First(d => d.text == button).rect;
+        Host.click = new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
+    }
 
     protected static faderScript Fader()
     {
         var fader = Add<GUITexture>("fader").gameObject.AddComponent<faderScript>();
         fader.fadeSpeed = 1;
         return fader;
+    }
+
+    protected static timerScript Timer() => Add<timerScript>("timer");
+
+    // The player and what its scripts look up: the camera and the invulnerability screen.
+    protected void Player()
+    {
+        Add<Camera>("Main Camera").fieldOfView = 95;
+        Add<Renderer>("techScreen");
+        player = new GameObject("player") { tag = "Player" };
+        body = player.AddComponent<CharacterController>();
+        var motor = player.AddComponent<CharacterMotor>();
+        motor.movement.maxForwardSpeed = 10;
+        motor.jumping.extraHeight = 1;
+        player.AddComponent<powerupController>().enhanceFactor = 2;
+        player.AddComponent<crystalController>();
+        player.AddComponent<AudioSource>();
+        player.AddComponent<playerSOunds>().jumpSound = new AudioClip("jump");
     }
 }
