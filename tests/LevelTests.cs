@@ -37,8 +37,10 @@ public class LevelTests : Stage
         Assert.Equal(8, buildings.Length);
         for (int i = 1; i < buildings.Length; i++)
         {
-            Vector3 step = buildings[i].transform.position - buildings[i - 1].transform.position;
-            Assert.InRange(Math.Sqrt(step.x * step.x + step.z * step.z), 45.9, 48.1);
+            Vector3 step = buildings[i].transform.position - buildings[i - 1].transform.position, ahead = buildings[i].transform.forward;
+            double length = Math.Sqrt(step.x * step.x + step.z * step.z);
+            Assert.InRange(length, 45.9, 48.1);
+            Assert.Equal(1, (step.x * ahead.x + step.z * ahead.z) / length, 4);
             Assert.InRange(Turn(buildings[i - 1].transform.eulerAngles.y, buildings[i].transform.eulerAngles.y), -20, 19.01f);
         }
     }

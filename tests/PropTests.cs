@@ -96,6 +96,8 @@ public class PropTests : Stage
         Assert.Equal(0, looker.transform.eulerAngles.x, 3);
         Vector3 moved = wall.transform.position, facing = wall.transform.forward;
         Assert.Equal(0.2, Math.Sqrt(moved.x * moved.x + moved.y * moved.y + moved.z * moved.z), 3);
+        Vector3 right = wall.transform.right;
+        Assert.Equal(-0.2, moved.x * right.x + moved.y * right.y + moved.z * right.z, 3);
         Assert.Equal(1, (facing.x * 10 + facing.y * 5 + facing.z * 10) / 15, 2);
         Run(2.8f);
         Assert.Equal(0, floor.transform.position.x);
