@@ -46,7 +46,8 @@ public class timeDIlator : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider col)
     {
-        if ((col.gameObject.tag == "Player"))
+        // A dilation that has ended does not start again.
+        if ((col.gameObject.tag == "Player") && !hasEnded)
         {
             hasBegun = true;
             Debug.Log("Time Dialator Detected Player");

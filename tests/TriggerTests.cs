@@ -160,6 +160,11 @@ public class TriggerTests : Stage
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, music.pitch);
         Assert.DoesNotContain("TIME DILATION", Drawn);
+        // Walking in again after the end starts nothing.
+        dilator.OnTriggerEnter(body);
+        Run(2);
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(0, dilator.counter);
     }
 
     [Fact]
