@@ -98,8 +98,8 @@ namespace UnityEngine
         public Vector3 localPosition { get => position; set => position = value; }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value.x, value.y, value.z); }
         public Vector3 localEulerAngles { get => eulerAngles; set => eulerAngles = value; }
-        public Vector3 forward => rotation * new Vector3(0, 0, 1);
-        public Vector3 right => rotation * new Vector3(1, 0, 0);
+        public Vector3 forward => rotation * Vector3.forward;
+        public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * new Vector3(0, 1, 0);
 
         public void Translate(Vector3 v) => position += rotation * v;
