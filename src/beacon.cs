@@ -20,7 +20,7 @@ public class beacon : MonoBehaviour
         {
             ((faderScript)theFadeGUI.GetComponent(typeof(faderScript))).fadeUp = true;
             StartCoroutine_Auto(reloadLevel());
-            AudioSource.PlayClipAtPoint(deadSound, transform.position, ((float) 1));
+            AudioSource.PlayClipAtPoint(deadSound, transform.position, 1);
             ((timerScript)GameObject.Find("timer").GetComponent(typeof(timerScript))).setTime();
             wasHit = true;
         }
@@ -30,8 +30,8 @@ public class beacon : MonoBehaviour
     {
         // The level number is saved before the delay, so it has already risen even if the scene is
         // left during the wait.
-        PlayerPrefs.SetInt("currentLevel", ((int) (PlayerPrefs.GetInt("currentLevel") + ((int) 1))));
-        yield return new WaitForSeconds(((float) 3));
+        PlayerPrefs.SetInt("currentLevel", PlayerPrefs.GetInt("currentLevel") + 1);
+        yield return new WaitForSeconds(3);
         Application.LoadLevel("main");
     }
 

@@ -25,13 +25,13 @@ public class crystal : MonoBehaviour
             // The object is already queued for destruction here; the flag still blocks a repeat
             // count within the same frame.
             iAmActivated = true;
-            AudioSource.PlayClipAtPoint(collectedSound, transform.position, ((float) .7f));
+            AudioSource.PlayClipAtPoint(collectedSound, transform.position, .7f);
         }
     }
 
     public virtual void setMeOff()
     {
-        ((crystalController)thePlayer.gameObject.GetComponent(typeof(crystalController))).crystalCount = ((int) (((crystalController)thePlayer.gameObject.GetComponent(typeof(crystalController))).crystalCount + 1));
+        ((crystalController)thePlayer.gameObject.GetComponent(typeof(crystalController))).crystalCount++;
         Object.Destroy(gameObject);
     }
 

@@ -23,8 +23,8 @@ public class crystalController : MonoBehaviour
 
     public virtual IEnumerator reloadLevel()
     {
-        PlayerPrefs.SetInt("currentLevel", ((int) (PlayerPrefs.GetInt("currentLevel") + ((int) 1))));
-        yield return new WaitForSeconds(((float) 3));
+        PlayerPrefs.SetInt("currentLevel", PlayerPrefs.GetInt("currentLevel") + 1);
+        yield return new WaitForSeconds(3);
         // Finishing level 25 makes the number 26, which leads to the last stage instead of another
         // main level.
         if (PlayerPrefs.GetInt("currentLevel") != 26)

@@ -5,7 +5,7 @@ public class lastLevelBehavior : MonoBehaviour
 {
     public virtual void Start()
     {
-        countToAction = ((float) 3);
+        countToAction = 3;
         myText = ((GUIText)GetComponent(typeof(GUIText)));
         int a = 0;
         Color c = myText.color;
@@ -39,7 +39,7 @@ public class lastLevelBehavior : MonoBehaviour
         }
         else
         {
-            if ((!transBegan && (((float) Input.GetAxis("Jump")) != ((float) 0))))
+            if (!transBegan && Input.GetAxis("Jump") != 0)
             {
                 StartCoroutine_Auto(theTransition());
                 // transBegan keeps the transition coroutine from starting again on later frames
@@ -53,7 +53,7 @@ public class lastLevelBehavior : MonoBehaviour
 
     public virtual IEnumerator theTransition()
     {
-        yield return new WaitForSeconds(((float) 2));
+        yield return new WaitForSeconds(2);
         Application.LoadLevel("menu");
     }
 

@@ -57,7 +57,7 @@ public class levelBanner : MonoBehaviour
 
     public virtual IEnumerator delayDestroy()
     {
-        yield return new WaitForSeconds(((float) 3));
+        yield return new WaitForSeconds(3);
         Object.Destroy(gameObject);
     }
 

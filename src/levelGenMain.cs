@@ -62,7 +62,7 @@ public class levelGenMain : MonoBehaviour
         buildCounter += Time.deltaTime;
         // The generator moves 20 units per second along its forward axis; buildingDistance is time
         // between buildings, so spacing is about 20 times that.
-        transform.Translate(Time.deltaTime * (Vector3.forward * (((float) 20))));
+        transform.Translate(Time.deltaTime * (Vector3.forward * 20));
         // The end piece is placed one spacing after the last building and the generator then
         // destroys itself.
         if (iterations <= 0 && !isDone && buildCounter >= buildingDistance)

@@ -27,7 +27,7 @@ public class outFader : MonoBehaviour
                 {
                     ((faderScript)theFadeGUI.GetComponent(typeof(faderScript))).fadeUp = true;
                     StartCoroutine_Auto(reloadLevel());
-                    AudioSource.PlayClipAtPoint(deadSound, transform.position, ((float) 1));
+                    AudioSource.PlayClipAtPoint(deadSound, transform.position, 1);
                     ((timerScript)GameObject.Find("timer").GetComponent(typeof(timerScript))).setTime();
                     wasHit = true;
                 }
@@ -39,7 +39,7 @@ public class outFader : MonoBehaviour
                 {
                     ((faderScript)theFadeGUI.GetComponent(typeof(faderScript))).fadeUp = true;
                     StartCoroutine_Auto(reloadLevel());
-                    AudioSource.PlayClipAtPoint(deadSound, transform.position, ((float) 1));
+                    AudioSource.PlayClipAtPoint(deadSound, transform.position, 1);
                     ((timerScript)GameObject.Find("timer").GetComponent(typeof(timerScript))).setTime();
                     wasHit = true;
                 }
@@ -51,8 +51,8 @@ public class outFader : MonoBehaviour
     {
         // Waits in scaled time, so a time dilation still active stretches or shortens this delay;
         // the scale is reset only after it.
-        yield return new WaitForSeconds(((float) 3));
-        Time.timeScale = ((float) 1);
+        yield return new WaitForSeconds(3);
+        Time.timeScale = 1;
         Application.LoadLevel("menu");
     }
 

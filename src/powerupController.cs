@@ -16,7 +16,7 @@ public class powerupController : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        GUI.Box(new Rect(((float) (Screen.width - 400)), ((float) (Screen.height - 100)), ((float) 400), ((float) 100)), statText, statStyle);
+        GUI.Box(new Rect(Screen.width - 400, Screen.height - 100, 400, 100), statText, statStyle);
     }
 
     public virtual void Update()

@@ -40,7 +40,7 @@ public class timeDIlator : MonoBehaviour
     {
         if (hasBegun && !hasEnded)
         {
-            GUI.Box(new Rect(((float) ((Screen.width / 2) - 200)), ((float) ((Screen.height / 2) - 40)), ((float) 400), ((float) 75)), "TIME DILATION", myTextStyle);
+            GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 40, 400, 75), "TIME DILATION", myTextStyle);
         }
     }
 
@@ -56,8 +56,8 @@ public class timeDIlator : MonoBehaviour
 
     public virtual void endMe()
     {
-        Time.timeScale = ((float) 1);
-        theMusicBox.pitch = ((float) 1);
+        Time.timeScale = 1;
+        theMusicBox.pitch = 1;
     }
 
     public int counter;

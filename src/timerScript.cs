@@ -16,7 +16,7 @@ public class timerScript : MonoBehaviour
     public virtual void OnGUI()
     {
         // Shown to one decimal place, e.g. 12.34 shows as 12.3.
-        GUI.Box(new Rect(((float) 40), ((float) 10), ((float) 50), ((float) 25)), ("Time: ") + ((Mathf.Round(myTime * 10) / 10)), myStyle);
+        GUI.Box(new Rect(40, 10, 50, 25), "Time: " + Mathf.Round(myTime * 10) / 10, myStyle);
     }
 
     public virtual void setTime()
@@ -28,15 +28,15 @@ public class timerScript : MonoBehaviour
         if (PlayerPrefs.GetFloat("bestTime") < myTime)
         {
             PlayerPrefs.SetFloat("bestTime", myTime);
-            PlayerPrefs.SetInt("didBeatBestTime", ((int) 1));
+            PlayerPrefs.SetInt("didBeatBestTime", 1);
         }
         else
         {
-            PlayerPrefs.SetInt("didBeatBestTime", ((int) 0));
+            PlayerPrefs.SetInt("didBeatBestTime", 0);
         }
     }
 
-    public float myTime = ((float) 0);
+    public float myTime = 0;
     public bool startTiming;
     public GUIStyle myStyle;
 }
