@@ -6,10 +6,9 @@ public class crystal : MonoBehaviour
     {
         // Int Range puts crystals 0 to 14 units above their spawn point, some needing a jump
         // boost.
-        float a = transform.position.y + Random.Range(0, 15);
-        Vector3 c = transform.position;
-        float d = (c.y = a);
-        Vector3 e = (transform.position = c);
+        Vector3 pos = transform.position;
+        pos.y += Random.Range(0, 15);
+        transform.position = pos;
         thePlayer = GameObject.FindGameObjectWithTag("Player");
     }
 

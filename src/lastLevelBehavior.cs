@@ -7,29 +7,26 @@ public class lastLevelBehavior : MonoBehaviour
     {
         countToAction = 3;
         myText = ((GUIText)GetComponent(typeof(GUIText)));
-        int a = 0;
         Color c = myText.color;
         // Starts the text fully transparent so Update can fade it in at 0.7 alpha per second,
         // about 1.4 seconds to full.
-        float x = (c.a = a);
-        Color y = (myText.color = c);
+        c.a = 0;
+        myText.color = c;
     }
 
     public virtual void Update()
     {
         if (!textIsFading && myText.color.a < 1)
         {
-            float a = myText.color.a + .7f * Time.deltaTime;
             Color c = myText.color;
-            float d = (c.a = a);
-            Color e = (myText.color = c);
+            c.a += .7f * Time.deltaTime;
+            myText.color = c;
         }
         if (textIsFading && myText.color.a > 0)
         {
-            float a = myText.color.a - .7f * Time.deltaTime;
             Color c = myText.color;
-            float d = (c.a = a);
-            Color e = (myText.color = c);
+            c.a -= .7f * Time.deltaTime;
+            myText.color = c;
         }
         // Input is ignored for the first 3 seconds so a held jump from the previous scene does not
         // skip this screen at once.

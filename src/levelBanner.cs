@@ -47,10 +47,9 @@ public class levelBanner : MonoBehaviour
         {
             if (myText.color.a > 0)
             {
-                float a = myText.color.a - .5f * Time.deltaTime;
                 Color c = myText.color;
-                float d = (c.a = a);
-                Color e = (myText.color = c);
+                c.a -= .5f * Time.deltaTime;
+                myText.color = c;
             }
         }
     }

@@ -75,10 +75,9 @@ public class levelGenMain : MonoBehaviour
             Object.Instantiate(allBuildings[Random.Range(0, allBuildings.Length)], transform.position, transform.rotation);
             // Each building turns the path by up to 20 degrees left or almost 20 right, since the
             // int upper bound is excluded.
-            float a = transform.eulerAngles.y + Random.Range(- 20, 20);
-            Vector3 c = transform.eulerAngles;
-            float d = (c.y = a);
-            Vector3 e = (transform.eulerAngles = c);
+            Vector3 angles = transform.eulerAngles;
+            angles.y += Random.Range(-20, 20);
+            transform.eulerAngles = angles;
             iterations--;
             buildCounter = 0;
         }
@@ -101,57 +100,31 @@ public class levelGenMain : MonoBehaviour
             GameObject firstScenic = (GameObject)Object.Instantiate(scenicBuilding, buildingPlacer1.transform.position, buildingPlacer1.transform.rotation);
             // One factor scales all three axes so the scenic building keeps its proportions,
             // between half and double size.
-            float a = Random.Range(.5f, 2f);
-            float b = (firstScenic.transform.localScale.x * a);
-            Vector3 c = firstScenic.transform.localScale;
-            float d = (c.x = b);
-            Vector3 e = (firstScenic.transform.localScale = c);
-            float f = (firstScenic.transform.localScale.y * a);
-            Vector3 g = firstScenic.transform.localScale;
-            float h = (g.y = f);
-            Vector3 i = (firstScenic.transform.localScale = g);
-            float j = (firstScenic.transform.localScale.z * a);
-            Vector3 k = firstScenic.transform.localScale;
-            float l = (k.z = j);
-            Vector3 m = (firstScenic.transform.localScale = k);
+            firstScenic.transform.localScale *= Random.Range(.5f, 2f);
             GameObject secondScenic = (GameObject)Object.Instantiate(scenicBuilding, buildingPlacer2.transform.position, buildingPlacer2.transform.rotation);
-            float n = Random.Range(.5f, 2f);
-            float o = (secondScenic.transform.localScale.x * n);
-            Vector3 p = secondScenic.transform.localScale;
-            float q = (p.x = o);
-            Vector3 r = (secondScenic.transform.localScale = p);
-            float s = (secondScenic.transform.localScale.y * n);
-            Vector3 t = secondScenic.transform.localScale;
-            float u = (t.y = s);
-            Vector3 v = (secondScenic.transform.localScale = t);
-            float w = (secondScenic.transform.localScale.z * n);
-            Vector3 x = secondScenic.transform.localScale;
-            float y = (x.z = w);
-            Vector3 z = (secondScenic.transform.localScale = x);
+            secondScenic.transform.localScale *= Random.Range(.5f, 2f);
         }
         if (randomizer > 15 && (bool)bigPoster)
         {
             GameObject poster = (GameObject)Object.Instantiate(bigPoster, transform.position, transform.rotation);
-            int a = 0;
-            Vector3 b = poster.transform.eulerAngles;
-            float c = (b.x = a);
-            Vector3 d = (poster.transform.eulerAngles = b);
+            Vector3 angles = poster.transform.eulerAngles;
+            angles.x = 0;
+            poster.transform.eulerAngles = angles;
             // Pitch is zeroed and the local roll randomised so posters lie flat at any angle.
-            float e = Random.Range(0f, 360f);
-            Vector3 f = poster.transform.localEulerAngles;
-            float g = (f.z = e);
-            Vector3 h = (poster.transform.localEulerAngles = f);
+            angles = poster.transform.localEulerAngles;
+            angles.z = Random.Range(0f, 360f);
+            poster.transform.localEulerAngles = angles;
         }
         if (randomizer > hazardThreshold)
         {
-            int a = Random.Range(0, hazards.Length);
-            Object.Instantiate(hazards[a], transform.position, hazards[a].transform.rotation);
+            int index = Random.Range(0, hazards.Length);
+            Object.Instantiate(hazards[index], transform.position, hazards[index].transform.rotation);
         }
         // A dragon spawner needs roll 10 and then 91 to 99 of 100, about 9 in 2000 per roll.
         if (randomizer == 10)
         {
-            int a = Random.Range(0, 100);
-            if (a > 90 && (bool)dragonSpawnObject)
+            int theCoin = Random.Range(0, 100);
+            if (theCoin > 90 && (bool)dragonSpawnObject)
             {
                 Object.Instantiate(dragonSpawnObject, powerUpSpawn.transform.position, powerUpSpawn.transform.rotation);
             }
@@ -174,21 +147,18 @@ public class levelGenMain : MonoBehaviour
         int i = 0;
         while (i < iterations)
         {
-            float a = transform.localPosition.x + buildingDistance;
-            Vector3 b = transform.localPosition;
-            float u = (b.x = a);
-            Vector3 v = (transform.localPosition = b);
+            Vector3 pos = transform.localPosition;
+            pos.x += buildingDistance;
+            transform.localPosition = pos;
             Object.Instantiate(allBuildings[Random.Range(0, allBuildings.Length)], transform.position, transform.rotation);
-            float c = transform.localEulerAngles.z + Random.Range(- 20, 20);
-            Vector3 d = transform.localEulerAngles;
-            float w = (d.z = c);
-            Vector3 x = (transform.localEulerAngles = d);
+            Vector3 angles = transform.localEulerAngles;
+            angles.z += Random.Range(-20, 20);
+            transform.localEulerAngles = angles;
             i++;
         }
-        float e = transform.localPosition.x + buildingDistance;
-        Vector3 f = transform.localPosition;
-        float k = (f.x = e);
-        Vector3 l = (transform.localPosition = f);
+        Vector3 endPos = transform.localPosition;
+        endPos.x += buildingDistance;
+        transform.localPosition = endPos;
         Object.Instantiate(endBuilding, transform.position, transform.rotation);
     }
 

@@ -25,10 +25,10 @@ public class timeDIlator : MonoBehaviour
             // seconds.
             if (tickCounter > 1)
             {
-                float a = Random.Range(.1f, 2f);
+                float dilation = Random.Range(.1f, 2f);
                 // Music pitch follows the time scale so sound matches the slowed or sped-up game.
-                Time.timeScale = a;
-                theMusicBox.pitch = a;
+                Time.timeScale = dilation;
+                theMusicBox.pitch = dilation;
                 Debug.Log(("dilation set to:") + Time.timeScale);
                 tickCounter = 0;
                 counter--;
