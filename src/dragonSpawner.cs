@@ -12,7 +12,7 @@ public class dragonSpawner : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider col)
     {
-        if ((col.gameObject.tag == "Player"))
+        if (col.gameObject.tag == "Player")
         {
             if (!hasFired)
             {

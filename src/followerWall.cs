@@ -12,7 +12,7 @@ public class followerWall : MonoBehaviour
         transform.LookAt(thePlayer.transform.position);
         // Moves along its own negative right axis after facing the player, so travel is sideways
         // to the line of sight rather than straight at the player.
-        transform.Translate(Time.deltaTime * (-(Vector3.right) * mySpeed));
+        transform.Translate(Time.deltaTime * (-Vector3.right * mySpeed));
     }
 
     public float mySpeed;

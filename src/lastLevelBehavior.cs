@@ -6,7 +6,7 @@ public class lastLevelBehavior : MonoBehaviour
     public virtual void Start()
     {
         countToAction = 3;
-        myText = ((GUIText)GetComponent(typeof(GUIText)));
+        myText = (GUIText)GetComponent(typeof(GUIText));
         Color c = myText.color;
         // Starts the text fully transparent so Update can fade it in at 0.7 alpha per second,
         // about 1.4 seconds to full.

@@ -7,24 +7,24 @@ public class levelBanner : MonoBehaviour
 {
     public virtual void Start()
     {
-        myText = ((GUIText)gameObject.GetComponent(typeof(GUIText)));
+        myText = (GUIText)gameObject.GetComponent(typeof(GUIText));
         // The banner is shown 3 seconds, then fades at 0.5 alpha per second and is destroyed 3
         // seconds later, with part of the alpha left.
         waitToFade = 3;
-        if (PlayerPrefs.GetInt("currentLevel") != 5 && PlayerPrefs.GetInt("currentLevel") != 5 && PlayerPrefs.GetInt("currentLevel") != 10 && PlayerPrefs.GetInt("currentLevel") != 15 && PlayerPrefs.GetInt("currentLevel") != 20 && PlayerPrefs.GetInt("currentLevel") != 25 && PlayerPrefs.GetInt("currentLevel") != 30)
+        if (PlayerPrefs.GetInt("currentLevel") != 5 && PlayerPrefs.GetInt("currentLevel") != 10 && PlayerPrefs.GetInt("currentLevel") != 15 && PlayerPrefs.GetInt("currentLevel") != 20 && PlayerPrefs.GetInt("currentLevel") != 25 && PlayerPrefs.GetInt("currentLevel") != 30)
         {
-            myText.text = ("Find the beacon  \n \n Current Level: ") + (PlayerPrefs.GetInt("currentLevel"));
+            myText.text = "Find the beacon  \n \n Current Level: " + PlayerPrefs.GetInt("currentLevel");
         }
         else
         {
             // Level 25 gets the final-round wording; other crystal levels get the special one.
             if (PlayerPrefs.GetInt("currentLevel") != 25)
             {
-                myText.text = (" Special: Break 5 Nexus Crystals  \n \n Current Level: ") + (PlayerPrefs.GetInt("currentLevel"));
+                myText.text = " Special: Break 5 Nexus Crystals  \n \n Current Level: " + PlayerPrefs.GetInt("currentLevel");
             }
             else
             {
-                myText.text = (" Final Round: Break 5 Nexus Crystals  \n FINAL LEVEL: Difficulty Max \n Current Level: ") + (PlayerPrefs.GetInt("currentLevel"));
+                myText.text = " Final Round: Break 5 Nexus Crystals  \n FINAL LEVEL: Difficulty Max \n Current Level: " + PlayerPrefs.GetInt("currentLevel");
             }
         }
     }
@@ -37,13 +37,13 @@ public class levelBanner : MonoBehaviour
         }
         else
         {
-            if ((!isFading))
+            if (!isFading)
             {
                 StartCoroutine_Auto(delayDestroy());
                 isFading = true;
             }
         }
-        if ((isFading))
+        if (isFading)
         {
             if (myText.color.a > 0)
             {

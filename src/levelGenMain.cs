@@ -12,9 +12,8 @@ public class levelGenMain : MonoBehaviour
             if (Application.loadedLevelName != "nightmare")
                 Application.LoadLevel("nightmare");
         }
-        // Levels that are multiples of five up to 30 are crystal levels; the value 5 is tested
-        // twice, which changes nothing.
-        if ((PlayerPrefs.GetInt("currentLevel") != 5 && PlayerPrefs.GetInt("currentLevel") != 5 && PlayerPrefs.GetInt("currentLevel") != 10 && PlayerPrefs.GetInt("currentLevel") != 15 && PlayerPrefs.GetInt("currentLevel") != 20 && PlayerPrefs.GetInt("currentLevel") != 25 && PlayerPrefs.GetInt("currentLevel") != 30))
+        // Levels that are multiples of five up to 30 are crystal levels.
+        if (PlayerPrefs.GetInt("currentLevel") != 5 && PlayerPrefs.GetInt("currentLevel") != 10 && PlayerPrefs.GetInt("currentLevel") != 15 && PlayerPrefs.GetInt("currentLevel") != 20 && PlayerPrefs.GetInt("currentLevel") != 25 && PlayerPrefs.GetInt("currentLevel") != 30)
         {
             isCrystalLevel = false;
         }
@@ -23,7 +22,7 @@ public class levelGenMain : MonoBehaviour
             isCrystalLevel = true;
         }
         myCurrentLevel = PlayerPrefs.GetInt("currentLevel");
-        if ((!isCrystalLevel))
+        if (!isCrystalLevel)
         {
             // A normal level of number n gets 5 + n buildings, e.g. level 7 builds 12; crystal
             // levels always build 75.
@@ -36,7 +35,7 @@ public class levelGenMain : MonoBehaviour
         // Integer division: level 12 gives 18 - 2 = 16, and crystal levels subtract 2 more. A
         // randomizer roll above this spawns a hazard, so lower thresholds mean more hazards.
         hazardThreshold = 18 - (myCurrentLevel / 5);
-        if ((isCrystalLevel))
+        if (isCrystalLevel)
             hazardThreshold -= 2;
         // A non-zero value set in the inspector is kept; otherwise spacing grows by 0.1 seconds
         // per level, e.g. level 4 gives 2.4, capped at 3.
@@ -104,7 +103,7 @@ public class levelGenMain : MonoBehaviour
             GameObject secondScenic = (GameObject)Object.Instantiate(scenicBuilding, buildingPlacer2.transform.position, buildingPlacer2.transform.rotation);
             secondScenic.transform.localScale *= Random.Range(.5f, 2f);
         }
-        if (randomizer > 15 && (bool)bigPoster)
+        if (randomizer > 15 && bigPoster)
         {
             GameObject poster = (GameObject)Object.Instantiate(bigPoster, transform.position, transform.rotation);
             Vector3 angles = poster.transform.eulerAngles;
@@ -124,7 +123,7 @@ public class levelGenMain : MonoBehaviour
         if (randomizer == 10)
         {
             int theCoin = Random.Range(0, 100);
-            if (theCoin > 90 && (bool)dragonSpawnObject)
+            if (theCoin > 90 && dragonSpawnObject)
             {
                 Object.Instantiate(dragonSpawnObject, powerUpSpawn.transform.position, powerUpSpawn.transform.rotation);
             }

@@ -4,7 +4,7 @@ public class musicBox : MonoBehaviour
 {
     public virtual void Start()
     {
-        myAudioSource = ((AudioSource)gameObject.GetComponent(typeof(AudioSource)));
+        myAudioSource = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
         // A random song each scene start; the int overload excludes the length, so every index is
         // valid.
         myAudioSource.audio.clip = mySongs[Random.Range(0, mySongs.Length)];

@@ -15,7 +15,7 @@ public class outFader : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider col)
     {
-        if ((col.gameObject.tag == "Player"))
+        if (col.gameObject.tag == "Player")
         {
             // The collider must carry a powerupController; invulnerability only spares the player
             // when ignoredInvulnerable is false.
@@ -35,7 +35,7 @@ public class outFader : MonoBehaviour
             else
             {
                 // Hazards with ignoredInvulnerable set kill through the shield as well.
-                if ((ignoredInvulnerable && !wasHit))
+                if (ignoredInvulnerable && !wasHit)
                 {
                     ((faderScript)theFadeGUI.GetComponent(typeof(faderScript))).fadeUp = true;
                     StartCoroutine_Auto(reloadLevel());

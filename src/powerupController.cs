@@ -6,8 +6,8 @@ public class powerupController : MonoBehaviour
     public virtual void Start()
     {
         myInvulnerabilityScreen = GameObject.Find("techScreen");
-        theCamera = ((Camera)GameObject.Find("Main Camera").GetComponent(typeof(Camera)));
-        myMotor = ((CharacterMotor)gameObject.GetComponent(typeof(CharacterMotor)));
+        theCamera = (Camera)GameObject.Find("Main Camera").GetComponent(typeof(Camera));
+        myMotor = (CharacterMotor)gameObject.GetComponent(typeof(CharacterMotor));
         // Base values are captured once at start; boosts always multiply these, never the current
         // values, so boosts cannot stack.
         originalJump = myMotor.jumping.extraHeight;
@@ -25,11 +25,11 @@ public class powerupController : MonoBehaviour
         statText = string.Empty;
         if (enhancesSpeedTimer > 0)
         {
-            statText = (statText) + ((("Speed+  " + Mathf.Round(enhancesSpeedTimer))) + "\n");
+            statText += "Speed+  " + Mathf.Round(enhancesSpeedTimer) + "\n";
             enhancesSpeedTimer -= Time.deltaTime;
             // enhanceFactor defaults to 0, so it must be set above 1 or a boost stops forward
             // speed.
-            myMotor.movement.maxForwardSpeed = (originalSpeed * enhanceFactor);
+            myMotor.movement.maxForwardSpeed = originalSpeed * enhanceFactor;
         }
         else
         {
@@ -37,9 +37,9 @@ public class powerupController : MonoBehaviour
         }
         if (enhancesJumpTimer > 0)
         {
-            statText = (statText) + ((("Jump+  " + Mathf.Round(enhancesJumpTimer))) + "\n");
+            statText += "Jump+  " + Mathf.Round(enhancesJumpTimer) + "\n";
             enhancesJumpTimer -= Time.deltaTime;
-            myMotor.jumping.extraHeight = (originalJump * enhanceFactor);
+            myMotor.jumping.extraHeight = originalJump * enhanceFactor;
         }
         else
         {
@@ -47,7 +47,7 @@ public class powerupController : MonoBehaviour
         }
         if (enhancesInvulnerableTimer > 0)
         {
-            statText = (statText) + ((("Invulnerable:" + Mathf.Round(enhancesInvulnerableTimer))));
+            statText += "Invulnerable:" + Mathf.Round(enhancesInvulnerableTimer);
             enhancesInvulnerableTimer -= Time.deltaTime;
             myInvulnerabilityScreen.renderer.enabled = true;
             imInvulnerable = true;

@@ -5,7 +5,7 @@ public class timeDIlator : MonoBehaviour
 {
     public virtual void Awake()
     {
-        theMusicBox = ((AudioSource)GameObject.Find("musicBox").GetComponent(typeof(AudioSource)));
+        theMusicBox = (AudioSource)GameObject.Find("musicBox").GetComponent(typeof(AudioSource));
     }
 
     public virtual void Update()
@@ -18,7 +18,7 @@ public class timeDIlator : MonoBehaviour
             hasEnded = true;
             hasBegun = false;
         }
-        if ((hasBegun))
+        if (hasBegun)
         {
             tickCounter += Time.deltaTime;
             // tickCounter adds scaled delta time, so at a scale of 0.1 a tick lasts about ten real
@@ -29,7 +29,7 @@ public class timeDIlator : MonoBehaviour
                 // Music pitch follows the time scale so sound matches the slowed or sped-up game.
                 Time.timeScale = dilation;
                 theMusicBox.pitch = dilation;
-                Debug.Log(("dilation set to:") + Time.timeScale);
+                Debug.Log("dilation set to:" + Time.timeScale);
                 tickCounter = 0;
                 counter--;
             }
@@ -47,7 +47,7 @@ public class timeDIlator : MonoBehaviour
     public virtual void OnTriggerEnter(Collider col)
     {
         // A dilation that has ended does not start again.
-        if ((col.gameObject.tag == "Player") && !hasEnded)
+        if (col.gameObject.tag == "Player" && !hasEnded)
         {
             hasBegun = true;
             Debug.Log("Time Dialator Detected Player");

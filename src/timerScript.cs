@@ -9,7 +9,7 @@ public class timerScript : MonoBehaviour
 
     public virtual void Update()
     {
-        if ((startTiming))
+        if (startTiming)
             myTime += Time.deltaTime;
     }
 
@@ -22,7 +22,7 @@ public class timerScript : MonoBehaviour
     public virtual void setTime()
     {
         startTiming = false;
-        Debug.Log(("best time is: ") + PlayerPrefs.GetFloat("bestTime"));
+        Debug.Log("best time is: " + PlayerPrefs.GetFloat("bestTime"));
         // A longer run counts as the best here, and didBeatBestTime records whether this run set
         // it.
         if (PlayerPrefs.GetFloat("bestTime") < myTime)
