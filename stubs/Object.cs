@@ -100,7 +100,7 @@ namespace UnityEngine
         public Vector3 localEulerAngles { get => eulerAngles; set => eulerAngles = value; }
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * new Vector3(0, 1, 0);
+        public Vector3 up => rotation * Vector3.up;
 
         public void Translate(Vector3 v) => position += rotation * v;
 
